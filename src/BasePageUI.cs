@@ -1,0 +1,9 @@
+namespace FT
+{
+    /// <summary>
+    /// Base class of the pages
+    /// </summary>
+    public class BasePageUI : System.Web.UI.Page
+    {
+    }
+}
