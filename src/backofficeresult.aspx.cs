@@ -24,8 +24,8 @@ public class PaymentGateway_BackofficeResult : FT.BasePageUI, System.Web.Session
             try
             {
                 //Retrieves data from form input collection
-                NameValueCollection nscoll1 = new NameValueCollection();
-                nscoll1 = this.Request.Form;
+                NameValueCollection formFields = new NameValueCollection();
+                formFields = this.Request.Form;
 
                 //Variable declaration
                 StructGen objStructGen = new StructGen();
@@ -35,7 +35,7 @@ public class PaymentGateway_BackofficeResult : FT.BasePageUI, System.Web.Session
                 strRefNo = "";
 
                 //Fetches request message send from payment server
-                XML = nscoll1["XML"];
+                XML = formFields["XML"];
 
                 //Fetches reference number and client code from response xml from payment server
                 strRefNo = objStructGen.GetAtrribute(XML, "RefrenceNo");
@@ -43,8 +43,8 @@ public class PaymentGateway_BackofficeResult : FT.BasePageUI, System.Web.Session
 
 
                 //Inserts back office result into pg response table
-                int c = InsertBackOfficeResponse(strClientCode, strRefNo);
-                if (c == 0)
+                int recordsAffected = InsertBackOfficeResponse(strClientCode, strRefNo);
+                if (recordsAffected == 0)
                 {
                     lblTransactionStatus.Value = "Transaction completed successfully";
                 }
