@@ -24,15 +24,11 @@ public class PaymentGateway_BackofficeResult : FT.BasePageUI, System.Web.Session
             try
             {
                 //Retrieves data from form input collection
-                NameValueCollection formFields = new NameValueCollection();
-                formFields = this.Request.Form;
+                NameValueCollection formFields = this.Request.Form;
 
                 //Variable declaration
                 StructGen objStructGen = new StructGen();
                 string XML, strClientCode, strRefNo;
-                XML = "";
-                strClientCode = "";
-                strRefNo = "";
 
                 //Fetches request message send from payment server
                 XML = formFields["XML"];
